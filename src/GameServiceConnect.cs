@@ -1,0 +1,85 @@
+using UnityEngine;
+
+/// <summary>
+/// Checks reachability first, then pings a fixed address. It connects to Google Play Games services
+/// only if the ping completes within waitingTime seconds.
+/// </summary>
+public class GameServiceConnect : MonoBehaviour
+ {
+    /// <summary>
+    /// While false, a device reachable only over mobile data counts as offline and is never pinged.
+    /// </summary>
+    const bool allowCarrierDataNetwork = false;
+    const string pingAddress = "8.8.8.8"; // Google Public DNS server
+    const float waitingTime = 2.0f;
+    Ping ping;
+    float pingStartTime;
+    void Start()
+    {
+        CheckNetwork();
+    }
+
+    void Update()
+    {
+        // ping is non-null only while a check is pending. Clearing it stops the polling, so each
+        // check reports exactly one result.
+        if (ping != null)
+        {
+            bool stopCheck = true;
+            if (ping.isDone)
+            {
+                InternetAvailable();
+            }
+            else if (Time.time - pingStartTime < waitingTime)
+            {
+                // Still inside the two-second window, so poll again next frame.
+                stopCheck = false;
+            }
+            else
+            {
+                InternetIsNotAvailable();
+            }
+
+            if (stopCheck)
+            {
+                ping = null;
+            }
+        }
+    }
+    void CheckNetwork()
+    {
+        bool val;
+        switch (Application.internetReachability)
+        {
+            case NetworkReachability.ReachableViaCarrierDataNetwork:
+                val = allowCarrierDataNetwork;
+                break;
+            case NetworkReachability.ReachableViaLocalAreaNetwork:
+                val = true;
+                break;
+            default:
+                val=false;
+                break;
+        }
+        if (!val)
+        {
+            // Internet is not available right now
+            InternetIsNotAvailable();
+        }
+        else
+        {
+            ping = new Ping(pingAddress);
+            pingStartTime = Time.time;
+        }
+    }
+    void InternetIsNotAvailable()
+    {
+        Debug.Log("No Internet :(");
+    }
+
+    void InternetAvailable()
+    {
+        Debug.Log("Internet is available! ;)");
+        SA_Singleton<GooglePlayConnection>.instance.connect();
+    }
+}

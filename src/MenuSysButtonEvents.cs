@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Derives from MenuSysData and declares no members of its own.
+/// </summary>
+public class MenuSysButtonEvents : MenuSysData {
+
+}
