@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Checks reachability first, then pings a fixed address. It connects to Google Play Games services
+/// Checks reachability first, then pings the address set in the inspector. It connects to Google Play Games services
 /// only if the ping completes within waitingTime seconds.
 /// </summary>
 public class GameServiceConnect : MonoBehaviour
@@ -10,7 +10,7 @@ public class GameServiceConnect : MonoBehaviour
     /// While false, a device reachable only over mobile data counts as offline and is never pinged.
     /// </summary>
     const bool allowCarrierDataNetwork = false;
-    const string pingAddress = "8.8.8.8"; // Google Public DNS server
+    public string pingAddress = "8.8.8.8"; // Google Public DNS server
     const float waitingTime = 2.0f;
     Ping ping;
     float pingStartTime;

@@ -109,6 +109,8 @@ public class LoadGame : MonoBehaviour
     private void Start()
     {
         Application.targetFrameRate = 60;
+        backBox = new Rect(0, 0, Screen.width, Screen.height);
+        PreloaderBack.TextureName = "PreloaderBack";
         // 1x1 textures are stretched by DrawTexture to fill any rect with one flat colour.
         blankTexture = new Texture2D(1, 1);
         blankTexture.SetPixel(0, 0, Color.white);

@@ -1,13 +1,7 @@
 using UnityEngine;
-using UnityEngine.UI;
 using AVGameCenter;
-using AVSocialMedia;
-using AVAdvertisements;
 using System.Text;
 using System.Security.Cryptography;
-using AVSettings;
-using AVReview;
-using AVAdvertisements.AVAdMods;
 
 public partial class MenuSys : MenuSysData
 {

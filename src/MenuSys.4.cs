@@ -461,7 +461,7 @@ protected void OnRestorePressed()
 		
 	}
 	
-	public void OnUpdate()
+	public void Update()
 	{
 		if (Advertisement.isReady ()) {
 			print ("Unity Ready");

@@ -128,6 +128,7 @@ public partial class MenuSys : MenuSysData {
         m_MusicSource.volume = GameData.OptionMusicVolume;
         GameData.BestScore = (int)PlayerData.BestScore;
 
+        ConstructLogoRect();
         ConstructMainMenuButtons();
         ConstructCoinCountTextures();
         ConstructGameOverScreen();

@@ -362,7 +362,7 @@ public partial class MenuSys : MenuSysData
 			{
 				characterLocked = true;
 			}
-			if (!left && PlayerData.SkinGUnlocked == 0)
+			if (!left && PlayerData.SkinFUnlocked == 0)
 			{
 				characterLocked = true;
 			}
@@ -502,7 +502,7 @@ public partial class MenuSys : MenuSysData
 			{
 				characterLocked = true;
 			}
-			if (!left && PlayerData.SkinFUnlocked == 0)
+			if (!left && PlayerData.SkinNinjaUnlocked == 0)
 			{
 				characterLocked = true;
 			}

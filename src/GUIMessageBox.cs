@@ -1,0 +1,6 @@
+/// <summary>
+/// The type of MenuSysData.MessageBox, a field that nothing uses.
+/// </summary>
+public class GUIMessageBox
+{
+}

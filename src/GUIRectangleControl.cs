@@ -1,0 +1,6 @@
+/// <summary>
+/// A plain control that only holds children.
+/// </summary>
+public class GUIRectangleControl : GUIControl
+{
+}

@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The store's scrolling list of rows. Rows of rowSize are stacked rowSpacing apart, centred
+/// horizontally, inside a window that leaves windowMargin.y free at the top and the bottom of the
+/// screen. OnUpdate scrolls the list by dragging; OnGUI draws the rows that fit in the window.
+/// </summary>
+public class GUITouchScroll : MonoBehaviour
+{
+	public List<GUITouchScrollButton> m_Buttons = new List<GUITouchScrollButton>();
+	public Vector2 rowSize;
+	public Vector2 windowMargin;
+	public float rowSpacing;
+
+	public GUIStyle RowStyle;
+	public GUIStyle DescriptionStyle;
+	public GUIStyle PriceStyle;
+	public GUIStyle CountStyle;
+
+	/// <summary>
+	/// How far the list has moved up, in pixels: 0 at the top, negative when scrolled down.
+	/// </summary>
+	private float m_ScrollOffset;
+	private bool m_Dragging;
+	private float m_LastMouseY;
+
+	/// <summary>
+	/// Scrolls by the vertical movement of a press that started inside the window.
+	/// </summary>
+	public void OnUpdate()
+	{
+		if (Input.GetMouseButtonDown(0))
+		{
+			float guiY = Screen.height - Input.mousePosition.y;
+			m_Dragging = guiY >= WindowTop() && guiY <= WindowBottom();
+			m_LastMouseY = Input.mousePosition.y;
+		}
+		else if (m_Dragging && Input.GetMouseButton(0))
+		{
+			// Mouse y is up, GUI y is down: a finger moving up moves the list up.
+			m_ScrollOffset -= Input.mousePosition.y - m_LastMouseY;
+			m_LastMouseY = Input.mousePosition.y;
+		}
+		else
+		{
+			m_Dragging = false;
+		}
+		m_ScrollOffset = Mathf.Clamp(m_ScrollOffset, Mathf.Min(0f, WindowBottom() - WindowTop() - ListHeight()), 0f);
+	}
+
+	public bool CanShowUpArrow()
+	{
+		return m_ScrollOffset < 0f;
+	}
+
+	public bool CanShowDownArrow()
+	{
+		return WindowTop() + m_ScrollOffset + ListHeight() > WindowBottom();
+	}
+
+	private void OnGUI()
+	{
+		for (int i = 0; i < m_Buttons.Count; i++)
+		{
+			Rect row = RowRect(i);
+			if (row.yMin < WindowTop() || row.yMax > WindowBottom())
+			{
+				continue;
+			}
+			GUITouchScrollButton button = m_Buttons[i];
+			if (GUI.Button(row, string.Empty, RowStyle))
+			{
+				button.Callback();
+			}
+			button.OnDraw(row, this);
+		}
+	}
+
+	private Rect RowRect(int index)
+	{
+		return new Rect((Screen.width - rowSize.x) / 2f, WindowTop() + m_ScrollOffset + index * (rowSize.y + rowSpacing), rowSize.x, rowSize.y);
+	}
+
+	private float ListHeight()
+	{
+		if (m_Buttons.Count == 0)
+		{
+			return 0f;
+		}
+		return m_Buttons.Count * rowSize.y + (m_Buttons.Count - 1) * rowSpacing;
+	}
+
+	private float WindowTop()
+	{
+		return windowMargin.y;
+	}
+
+	private float WindowBottom()
+	{
+		return Screen.height - windowMargin.y;
+	}
+}

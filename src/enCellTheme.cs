@@ -1,0 +1,7 @@
+/// <summary>
+/// The scenery a cell is dressed in.
+/// </summary>
+public enum enCellTheme
+{
+    Default
+}
