@@ -74,24 +74,32 @@ public sealed class Run : IDisposable
         Assert.Empty(Engine.Exceptions);
     }
 
+    private static Dictionary<FieldInfo, object> s_Initial;
+
     /// <summary>
-    /// What a new process would have: every static field of the game back to its initial value.
+    /// What a new process would have: every static field of the game back to the value it had
+    /// before the game first ran.
     /// </summary>
     private static void ResetStatics(Assembly assembly)
     {
-        foreach (Type type in assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+        if (s_Initial == null)
         {
-            FieldInfo[] fields = type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                .Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
-            if (fields.Length == 0)
+            s_Initial = new Dictionary<FieldInfo, object>();
+            foreach (Type type in assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
             {
-                continue;
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!field.IsLiteral && !field.IsInitOnly)
+                    {
+                        s_Initial[field] = field.GetValue(null);
+                    }
+                }
             }
-            foreach (FieldInfo field in fields)
-            {
-                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-            }
-            type.TypeInitializer?.Invoke(null, null);
+        }
+        foreach (KeyValuePair<FieldInfo, object> initial in s_Initial)
+        {
+            initial.Key.SetValue(null, initial.Value);
         }
     }
 }

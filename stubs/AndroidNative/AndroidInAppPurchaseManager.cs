@@ -25,13 +25,24 @@ public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseMana
 		RetrieveProducsFinished
 	}
 
+	/// <summary>
+	/// The store's record of what the account owns: it outlives this object, which a scene load
+	/// destroys.
+	/// </summary>
+	private static AndroidInventory s_Inventory;
 	private List<string> m_Products = new List<string>();
-	private AndroidInventory m_Inventory = new AndroidInventory();
 	private List<KeyValuePair<BillingEvent, BillingResult>> m_Answers = new List<KeyValuePair<BillingEvent, BillingResult>>();
 
 	public AndroidInventory inventory
 	{
-		get { return m_Inventory; }
+		get
+		{
+			if (s_Inventory == null)
+			{
+				s_Inventory = new AndroidInventory();
+			}
+			return s_Inventory;
+		}
 	}
 
 	public void addProduct(string SKU)
@@ -61,9 +72,9 @@ public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseMana
 	public void consume(string SKU)
 	{
 		Console.WriteLine("Billing: consume " + SKU);
-		if (m_Inventory.IsProductPurchased(SKU))
+		if (inventory.IsProductPurchased(SKU))
 		{
-			m_Inventory.RemovePurchase(SKU);
+			inventory.RemovePurchase(SKU);
 			Answer(BillingEvent.ProductConsumed, new BillingResult(RESPONSE_OK, "Consumed", new GooglePurchaseTemplate(SKU)));
 		}
 		else
