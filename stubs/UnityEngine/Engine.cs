@@ -322,7 +322,7 @@ namespace UnityEngine
                     {
                         try
                         {
-                            co.Step(phase);
+                            co.Step();
                         }
                         catch (Exception e)
                         {

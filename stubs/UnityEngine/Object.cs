@@ -295,7 +295,7 @@ namespace UnityEngine
         {
             Coroutine co = new Coroutine(this, routine);
             m_Coroutines.Add(co);
-            co.Step(Engine.Phase.Update);
+            co.Step();
             return co;
         }
 
@@ -385,7 +385,8 @@ namespace UnityEngine
 
     /// <summary>
     /// A running coroutine: null and plain values resume next frame, WaitForEndOfFrame after the
-    /// GUI pass, WaitForSeconds once that much scaled time has passed, a Coroutine when it ends.
+    /// next frame's GUI pass, WaitForSeconds once that much scaled time has passed, a Coroutine
+    /// when it ends.
     /// </summary>
     public sealed class Coroutine : YieldInstruction
     {
@@ -417,7 +418,7 @@ namespace UnityEngine
             return Time.time >= m_ResumeTime;
         }
 
-        internal void Step(Engine.Phase phase)
+        internal void Step()
         {
             while (m_Stack.Count > 0)
             {
@@ -441,7 +442,6 @@ namespace UnityEngine
                 if (current is WaitForEndOfFrame)
                 {
                     m_WaitPhase = Engine.Phase.EndOfFrame;
-                    m_ReadyFrame = phase == Engine.Phase.EndOfFrame ? Time.frameCount + 1 : Time.frameCount;
                 }
                 else if (current is WaitForSeconds)
                 {
