@@ -74,6 +74,7 @@ namespace UnityEngine
                 go.DestroyTree();
             }
             CurrentScene = name;
+            Input.LosePress();
             s_PendingAwake = new List<Component>();
             build();
             List<Component> awake = s_PendingAwake;
@@ -205,7 +206,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Text typed into the text field that was tapped last; it arrives on the next frame.
+        /// Text typed into the text field that was tapped last, on the next frame; with no field
+        /// tapped it goes nowhere.
         /// </summary>
         public static void Type(string text)
         {

@@ -56,6 +56,7 @@ namespace UnityEngine
         {
             s_Last = s_Frame;
             s_TapPending = false;
+            s_Typed = null;
         }
 
         internal static void Reset()

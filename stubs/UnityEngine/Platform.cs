@@ -55,6 +55,7 @@ namespace UnityEngine
         private static bool s_Held;
         private static bool s_Down;
         private static bool s_Up;
+        private static bool s_PressLost;
         private static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition
@@ -91,6 +92,7 @@ namespace UnityEngine
         {
             s_Position = s_PressPosition = guiPoint;
             s_Held = s_Down = true;
+            s_PressLost = false;
         }
 
         internal static void Move(Vector2 guiPoint)
@@ -105,6 +107,15 @@ namespace UnityEngine
             s_Up = true;
         }
 
+        /// <summary>
+        /// A press made before a scene switch belongs to the old scene: its release taps no
+        /// button or field of the new one.
+        /// </summary>
+        internal static void LosePress()
+        {
+            s_PressLost = true;
+        }
+
         internal static void PressKey(KeyCode key)
         {
             s_Keys.Add(key);
@@ -117,7 +128,7 @@ namespace UnityEngine
         {
             press = s_PressPosition;
             release = s_Position;
-            return s_Up;
+            return s_Up && !s_PressLost;
         }
 
         internal static void EndFrame()
