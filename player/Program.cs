@@ -51,6 +51,10 @@ namespace Host
                     break;
                 }
             }
+            if (Engine.Running)
+            {
+                Application.Quit();
+            }
             return 0;
         }
 

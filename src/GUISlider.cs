@@ -29,11 +29,12 @@ public class GUISlider
 	}
 
 	/// <summary>
-	/// Moves the thumb to a GUI point (y from the top) that lies on the slider.
+	/// Moves the thumb to a GUI point (y from the top) level with the slider; a point past either
+	/// end puts it at that end.
 	/// </summary>
 	public void UpdateSlider(Vector2 point)
 	{
-		if (m_Rect.Contains(point))
+		if (point.y >= m_Rect.yMin && point.y < m_Rect.yMax)
 		{
 			sliderPos = Mathf.Clamp01((point.x - m_Rect.x) / m_Rect.width);
 		}

@@ -84,6 +84,7 @@ public partial class MenuSys : MenuSysData
                 AudioManager.PlayShopUpgrade();
                 PlayerData.PermaBoost = 1;
                 StoreButtonPermaBoost.Level = 1;
+                m_CoinCountString = GameData.CoinsToSpend.NumberWithCommas();
             }
             else
             {
@@ -107,6 +108,7 @@ public partial class MenuSys : MenuSysData
                 AudioManager.PlayShopUpgrade();
                 PlayerData.PermaDoubleJump = 1;
                 StoreButtonPermaDoubleJump.Level = 1;
+                m_CoinCountString = GameData.CoinsToSpend.NumberWithCommas();
             }
             else
             {
@@ -137,6 +139,7 @@ public partial class MenuSys : MenuSysData
                 AudioManager.PlayShopUpgrade();
                 PlayerData.PermaSuperBoost = 1;
                 StoreButtonPermaSuperBoost.Level = 1;
+                m_CoinCountString = GameData.CoinsToSpend.NumberWithCommas();
             }
             else
             {

@@ -195,9 +195,14 @@ namespace UnityEngine
             Engine.Broadcast("OnApplicationPause", true);
         }
 
+        /// <summary>
+        /// Sends OnApplicationQuit, writes the saved values as Unity does on quit, and ends the
+        /// loop.
+        /// </summary>
         public static void Quit()
         {
             Engine.Broadcast("OnApplicationQuit");
+            PlayerPrefs.Save();
             Console.WriteLine("[app] quit");
             Engine.Quit();
         }
