@@ -114,7 +114,7 @@ namespace UnityEngine
         /// One frame: Start where due, Update, coroutines, the GUI pass, end-of-frame coroutines,
         /// then a pending scene load.
         /// </summary>
-        public static void Frame()
+        internal static void Frame()
         {
             Time.BeginFrame();
             foreach (MonoBehaviour b in Behaviours())

@@ -90,11 +90,6 @@ namespace UnityEngine
             return false;
         }
 
-        public static void Label(Rect position, string text)
-        {
-            Label(position, text, skin != null ? skin.label : null);
-        }
-
         public static void Label(Rect position, string text, GUIStyle style)
         {
             Record("Label", style != null ? style.name : null, text, position);
@@ -108,11 +103,6 @@ namespace UnityEngine
                 return;
             }
             Record("Texture", image.name, null, position);
-        }
-
-        public static string TextField(Rect position, string text)
-        {
-            return TextField(position, text, skin != null ? skin.textField : null);
         }
 
         /// <summary>
@@ -137,21 +127,13 @@ namespace UnityEngine
 
     public enum TextAnchor
     {
-        UpperLeft,
-        UpperCenter,
-        UpperRight,
-        MiddleLeft,
         MiddleCenter,
-        MiddleRight,
-        LowerLeft,
-        LowerCenter,
-        LowerRight
+        LowerCenter
     }
 
     public class GUIStyleState
     {
         public Color textColor = Color.black;
-        public Texture2D background;
     }
 
     public class GUIStyle
@@ -196,16 +178,11 @@ namespace UnityEngine
         public GUIStyle box = new GUIStyle { name = "box" };
         public GUIStyle button = new GUIStyle { name = "button" };
         public GUIStyle label = new GUIStyle { name = "label" };
-        public GUIStyle textField = new GUIStyle { name = "textfield" };
     }
 
     public class GUIContent
     {
         public string text;
-
-        public GUIContent()
-        {
-        }
 
         public GUIContent(string text)
         {
@@ -216,10 +193,6 @@ namespace UnityEngine
     public class Font : Object
     {
         public int fontSize { get; private set; }
-
-        public Font()
-        {
-        }
 
         public Font(string name)
         {

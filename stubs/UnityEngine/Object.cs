@@ -39,11 +39,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return o != null;
-        }
-
         public static Object FindObjectOfType(Type type)
         {
             return FindObjectsOfType(type).FirstOrDefault();
@@ -73,24 +68,6 @@ namespace UnityEngine
                 result.SetValue(found[i], i);
             }
             return (Object[])result;
-        }
-
-        public static void Destroy(Object obj)
-        {
-            GameObject go = obj as GameObject;
-            if (go != null)
-            {
-                go.DestroyTree();
-            }
-            else if (!ReferenceEquals(obj, null))
-            {
-                obj.m_Destroyed = true;
-                Component c = obj as Component;
-                if (c != null && c.gameObject != null)
-                {
-                    c.gameObject.m_Components.Remove(c);
-                }
-            }
         }
 
         public override bool Equals(object other)
@@ -130,11 +107,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; private set; }
-
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
 
         public bool activeSelf
         {
@@ -197,11 +169,6 @@ namespace UnityEngine
             return m_Components.OfType<T>().FirstOrDefault();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_Components.FirstOrDefault(c => type.IsInstanceOfType(c));
-        }
-
         /// <summary>
         /// Searches this object, then its active descendants, depth first.
         /// </summary>
@@ -262,12 +229,6 @@ namespace UnityEngine
             set { gameObject.name = value; }
         }
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-            set { gameObject.tag = value; }
-        }
-
         public T GetComponent<T>() where T : class
         {
             return gameObject.GetComponent<T>();
@@ -297,11 +258,6 @@ namespace UnityEngine
             m_Coroutines.Add(co);
             co.Step();
             return co;
-        }
-
-        public void StopAllCoroutines()
-        {
-            m_Coroutines.Clear();
         }
 
         public static void print(object message)
@@ -342,16 +298,6 @@ namespace UnityEngine
         {
             get { return m_Parent == null ? localPosition : m_Parent.position + localPosition; }
             set { localPosition = m_Parent == null ? value : value - m_Parent.position; }
-        }
-
-        public int childCount
-        {
-            get { return m_Children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return m_Children[index];
         }
 
         internal Transform[] ToArray()

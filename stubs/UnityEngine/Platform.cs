@@ -14,7 +14,7 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
         public static float timeScale = 1f;
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         internal static void BeginFrame()
         {
@@ -34,14 +34,10 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None,
         Escape,
         P,
-        Space,
         LeftArrow,
-        RightArrow,
-        UpArrow,
-        DownArrow
+        RightArrow
     }
 
     /// <summary>
@@ -146,7 +142,6 @@ namespace UnityEngine
 
     public enum NetworkReachability
     {
-        NotReachable,
         ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
@@ -154,11 +149,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public float progress { get; internal set; }
-
-        public bool isDone
-        {
-            get { return progress >= 1f; }
-        }
     }
 
     public static class Application
@@ -276,22 +266,6 @@ namespace UnityEngine
             Values[key] = value.ToString("R", CultureInfo.InvariantCulture);
         }
 
-        public static string GetString(string key, string defaultValue = "")
-        {
-            string value;
-            return Values.TryGetValue(key, out value) ? value : defaultValue;
-        }
-
-        public static void SetString(string key, string value)
-        {
-            Values[key] = value;
-        }
-
-        public static bool HasKey(string key)
-        {
-            return Values.ContainsKey(key);
-        }
-
         public static void Save()
         {
             if (s_FilePath != null)
@@ -331,11 +305,8 @@ namespace UnityEngine
 
         public Ping(string address)
         {
-            ip = address;
             m_Reply = new System.Net.NetworkInformation.Ping().SendPingAsync(address, TimeoutMilliseconds);
         }
-
-        public string ip { get; private set; }
 
         public bool isDone
         {
@@ -352,11 +323,6 @@ namespace UnityEngine
                 return m_Reply.IsCompletedSuccessfully && m_Reply.Result.Status == System.Net.NetworkInformation.IPStatus.Success;
             }
         }
-
-        public int time
-        {
-            get { return isDone ? (int)m_Reply.Result.RoundtripTime : -1; }
-        }
     }
 
     /// <summary>
@@ -370,25 +336,5 @@ namespace UnityEngine
         {
             return new Texture2D(PlaceholderSize, PlaceholderSize) { name = path };
         }
-
-        public static Object Load(string path, Type systemTypeInstance)
-        {
-            return Load(path);
-        }
-
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path) as T;
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute
-    {
     }
 }

@@ -28,11 +28,6 @@ namespace UnityEngine
             m_Pixels[y * width + x] = color;
         }
 
-        public Color GetPixel(int x, int y)
-        {
-            return m_Pixels[y * width + x];
-        }
-
         public void Apply()
         {
         }
@@ -42,7 +37,6 @@ namespace UnityEngine
     {
         public Texture texture;
         public Rect pixelInset;
-        public Color color = Color.grey;
     }
 
     public class Material : Object
@@ -59,13 +53,11 @@ namespace UnityEngine
         public Material material
         {
             get { return materials[0]; }
-            set { materials = new Material[] { value }; }
         }
 
         public Material[] materials
         {
             get { return m_Materials ?? (m_Materials = new Material[] { new Material() }); }
-            set { m_Materials = value; }
         }
     }
 
@@ -114,7 +106,7 @@ namespace UnityEngine
     public class BoxCollider : Collider
     {
         public Vector3 center;
-        public Vector3 size = Vector3.one;
+        public Vector3 size = new Vector3(1f, 1f, 1f);
 
         internal bool Hit(Ray ray, out float distance)
         {
@@ -164,26 +156,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
-        public AudioClip clip;
-        public bool loop;
-
-        public bool isPlaying { get; private set; }
-
-        public void Play()
-        {
-            isPlaying = true;
-            Console.WriteLine("[sound] playing " + (clip != null ? clip.name : "nothing") + " at volume " + volume.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture));
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-        }
-
-        public void PlayOneShot(AudioClip clip)
-        {
-            PlayOneShot(clip, 1f);
-        }
 
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
