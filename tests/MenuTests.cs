@@ -16,7 +16,7 @@ public class MenuTests
 		using (Run run = new Run("Level_Demo"))
 		{
 			run.Do("wait 0.05");
-			Assert.True(run.Drawn("m_Logo"));
+			Assert.Equal(new Rect(12.5f, 10, 615, 299), run.Find("m_Logo").Rect);
 			Assert.True(run.Drawn("Play"));
 			Assert.True(run.Drawn("CustomerButton"));
 			Assert.False(run.Drawn("Store"));

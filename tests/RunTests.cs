@@ -454,6 +454,22 @@ public class RunTests
     }
 
     [Fact]
+    public void SteppingBackOntoALockedOutfitShowsThePadlock()
+    {
+        using (Run run = new Run("Level_Demo", beforeStart: () => PlayerData.SkinGUnlocked = 1))
+        {
+            run.Do("wait 0.5", "tap CustomerButton", "wait 0.5", "key LeftArrow", "wait 0.5");
+            Assert.Equal(8, SelectedDot(run));
+            Assert.True(run.Drawn("TexturePadlock"));
+
+            PlayerData.SkinFUnlocked = 1;
+            run.Do("key LeftArrow", "wait 0.5");
+            Assert.Equal(7, SelectedDot(run));
+            Assert.True(run.Drawn("TexturePadlock"));
+        }
+    }
+
+    [Fact]
     public void OnlyALongSidewaysDragMovesTheCarousel()
     {
         using (Run run = new Run("Level_Demo"))
