@@ -10,9 +10,7 @@ public class GUIScrollViewControl : GUIControl
 	/// <summary>
 	/// Content offset in pixels, from 0 (top) down to MinScroll() (bottom).
 	/// </summary>
-	private float m_ScrollOffset;
-	private bool m_Dragging;
-	private float m_LastMouseY;
+	private GUIDragScroll m_Scroll = new GUIDragScroll();
 
 	public GUIScrollViewControl(Rect view, Rect content, AVScaleType scaleType)
 	{
@@ -23,37 +21,23 @@ public class GUIScrollViewControl : GUIControl
 
 	public bool IsScrollAtTop()
 	{
-		return m_ScrollOffset >= 0f;
+		return m_Scroll.Offset >= 0f;
 	}
 
 	public bool IsScrollAtBottom()
 	{
-		return m_ScrollOffset <= MinScroll();
+		return m_Scroll.Offset <= MinScroll();
 	}
 
 	public override void OnUpdate(Rect parent)
 	{
 		Place(parent);
 
-		// Input.mousePosition has y up, GUI rects y down: a finger moving up moves the content up.
-		if (Input.GetMouseButtonDown(0))
-		{
-			m_Dragging = m_DrawRect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
-			m_LastMouseY = Input.mousePosition.y;
-		}
-		else if (m_Dragging && Input.GetMouseButton(0))
-		{
-			m_ScrollOffset -= Input.mousePosition.y - m_LastMouseY;
-			m_LastMouseY = Input.mousePosition.y;
-		}
-		else
-		{
-			m_Dragging = false;
-		}
-		m_ScrollOffset = Mathf.Clamp(m_ScrollOffset, MinScroll(), 0f);
+		// Input.mousePosition has y up, GUI rects y down.
+		m_Scroll.Update(m_DrawRect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)), MinScroll());
 
 		float scale = Scale();
-		Rect content = new Rect(m_DrawRect.x + m_ContentRect.x * scale, m_DrawRect.y + m_ContentRect.y * scale + m_ScrollOffset,
+		Rect content = new Rect(m_DrawRect.x + m_ContentRect.x * scale, m_DrawRect.y + m_ContentRect.y * scale + m_Scroll.Offset,
 			m_ContentRect.width * scale, m_ContentRect.height * scale);
 		foreach (GUIControl child in Children)
 		{

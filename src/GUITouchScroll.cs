@@ -18,45 +18,25 @@ public class GUITouchScroll : MonoBehaviour
 	public GUIStyle PriceStyle;
 	public GUIStyle CountStyle;
 
-	/// <summary>
-	/// How far the list has moved up, in pixels: 0 at the top, negative when scrolled down.
-	/// </summary>
-	private float m_ScrollOffset;
-	private bool m_Dragging;
-	private float m_LastMouseY;
+	private GUIDragScroll m_Scroll = new GUIDragScroll();
 
 	/// <summary>
 	/// Scrolls by the vertical movement of a press that started inside the window.
 	/// </summary>
 	public void OnUpdate()
 	{
-		if (Input.GetMouseButtonDown(0))
-		{
-			float guiY = Screen.height - Input.mousePosition.y;
-			m_Dragging = guiY >= WindowTop() && guiY <= WindowBottom();
-			m_LastMouseY = Input.mousePosition.y;
-		}
-		else if (m_Dragging && Input.GetMouseButton(0))
-		{
-			// Mouse y is up, GUI y is down: a finger moving up moves the list up.
-			m_ScrollOffset -= Input.mousePosition.y - m_LastMouseY;
-			m_LastMouseY = Input.mousePosition.y;
-		}
-		else
-		{
-			m_Dragging = false;
-		}
-		m_ScrollOffset = Mathf.Clamp(m_ScrollOffset, Mathf.Min(0f, WindowBottom() - WindowTop() - ListHeight()), 0f);
+		float guiY = Screen.height - Input.mousePosition.y;
+		m_Scroll.Update(guiY >= WindowTop() && guiY <= WindowBottom(), Mathf.Min(0f, WindowBottom() - WindowTop() - ListHeight()));
 	}
 
 	public bool CanShowUpArrow()
 	{
-		return m_ScrollOffset < 0f;
+		return m_Scroll.Offset < 0f;
 	}
 
 	public bool CanShowDownArrow()
 	{
-		return WindowTop() + m_ScrollOffset + ListHeight() > WindowBottom();
+		return WindowTop() + m_Scroll.Offset + ListHeight() > WindowBottom();
 	}
 
 	private void OnGUI()
@@ -79,7 +59,7 @@ public class GUITouchScroll : MonoBehaviour
 
 	private Rect RowRect(int index)
 	{
-		return new Rect((Screen.width - rowSize.x) / 2f, WindowTop() + m_ScrollOffset + index * (rowSize.y + rowSpacing), rowSize.x, rowSize.y);
+		return new Rect((Screen.width - rowSize.x) / 2f, WindowTop() + m_Scroll.Offset + index * (rowSize.y + rowSpacing), rowSize.x, rowSize.y);
 	}
 
 	private float ListHeight()
