@@ -112,12 +112,13 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Start where due, Update, coroutines, the GUI pass, end-of-frame coroutines,
-        /// then a pending scene load.
+        /// then a pending scene load. Behaviours added during the frame start on the next one.
         /// </summary>
         internal static void Frame()
         {
             Time.BeginFrame();
-            foreach (MonoBehaviour b in Behaviours())
+            List<MonoBehaviour> behaviours = Behaviours();
+            foreach (MonoBehaviour b in behaviours)
             {
                 if (!b.m_Started && Live(b))
                 {
@@ -125,16 +126,16 @@ namespace UnityEngine
                     Send(b, "Start");
                 }
             }
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in behaviours)
             {
                 if (b.m_Started && Live(b))
                 {
                     Send(b, "Update");
                 }
             }
-            RunCoroutines(Phase.Update);
+            RunCoroutines(behaviours, Phase.Update);
             GUI.BeginFrame();
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in behaviours)
             {
                 if (b.m_Started && Live(b))
                 {
@@ -142,7 +143,7 @@ namespace UnityEngine
                 }
             }
             GUI.EndFrame();
-            RunCoroutines(Phase.EndOfFrame);
+            RunCoroutines(behaviours, Phase.EndOfFrame);
             if (s_PendingScene != null)
             {
                 string scene = s_PendingScene;
@@ -310,9 +311,9 @@ namespace UnityEngine
             return !b.m_Destroyed && b.enabled && b.gameObject.activeInHierarchy;
         }
 
-        private static void RunCoroutines(Phase phase)
+        private static void RunCoroutines(List<MonoBehaviour> behaviours, Phase phase)
         {
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in behaviours)
             {
                 if (!b.gameObject.activeInHierarchy || b.m_Destroyed)
                 {
