@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class AndroidInventory
 {
-	private List<string> m_Purchases = new List<string>();
+	private HashSet<string> m_Purchases = new HashSet<string>();
 
 	public bool IsProductPurchased(string SKU)
 	{
@@ -15,10 +15,7 @@ public class AndroidInventory
 	/// </summary>
 	public void AddPurchase(string SKU)
 	{
-		if (!m_Purchases.Contains(SKU))
-		{
-			m_Purchases.Add(SKU);
-		}
+		m_Purchases.Add(SKU);
 	}
 
 	/// <summary>Consuming a product gives it up.</summary>
