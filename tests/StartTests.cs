@@ -75,7 +75,7 @@ public class StartTests
             Assert.Contains("Internet is available! ;)", run.Log);
             Assert.Contains("Google Play: connecting", run.Log);
         }
-        using (Run run = new Run("Level_Demo", ping: "203.0.113.1"))
+        using (Run run = new Run("Level_Demo", ping: "127.255.255.255"))
         {
             run.Do("wait 1.9");
             Assert.DoesNotContain("No Internet :(", run.Log);
