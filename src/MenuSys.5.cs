@@ -106,6 +106,7 @@ public partial class MenuSys : MenuSysData {
         GameData.LoadSavedData();
 
         AchievementData.LoadAchievements();
+        UpdateAchievements();
 
         // Turns off Unity's layout pass for this component's OnGUI. GUILayout calls cannot be used
         // here, only fixed-rect GUI calls.

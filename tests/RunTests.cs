@@ -224,12 +224,15 @@ public class RunTests
             PlayerData.Coins = 20000;
             PlayerData.Magnet = 5;
             PlayerData.TripleValue = 5;
+            PlayerPrefs.SetInt("Achievement26", 1);
         }))
         {
-            run.Do("wait 0.5", "tap Play", "wait 1");
+            run.Do("wait 0.5", "tap CustomerButton", "wait 0.5");
+            Assert.Equal("2x", Texts(run, "StyleStatsText")[2]);
+            run.Do("tap Home", "wait 0.5", "tap Play", "wait 1");
             Die(run);
             Assert.Equal(new[] { ((int)GameData.ScoreThisRun).ToString() }, Texts(run, "StyleScoreText"));
-            Assert.Equal(new[] { GameData.DistanceThisRun + "m", "20,000", "1x" }, Texts(run, "StyleStatsText"));
+            Assert.Equal(new[] { GameData.DistanceThisRun + "m", "20,000", "2x" }, Texts(run, "StyleStatsText"));
             Assert.True(run.Drawn("TextureStoreCount"));
             Assert.Equal(new[] { "4" }, Texts(run, "StyleStoreCounterText"));
             Assert.True(run.Drawn("TextureHighScoreStar"));
