@@ -26,8 +26,8 @@ public class GamePlayer : MonoBehaviour
     }
 
     /// <summary>
-    /// Ends a live run: records the best score and totals, and opens the game-over screen. Does
-    /// nothing when no run is live.
+    /// Ends a live run: records the best score and totals, and opens the game-over screen for a
+    /// death in the run, not when the player quits to the menu. Does nothing when no run is live.
     /// </summary>
     public void KillPlayer(string reason)
     {
@@ -57,7 +57,10 @@ public class GamePlayer : MonoBehaviour
         m_TempleRun.EndGame();
         GameData.GameState = GameState.Death;
         MenuSysData.Instance.UpdateNumUpgradesAvailable();
-        MenuSysData.Instance.OpenDeathMenu();
+        if (reason != "menu")
+        {
+            MenuSysData.Instance.OpenDeathMenu();
+        }
     }
 
     /// <summary>

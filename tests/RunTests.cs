@@ -143,6 +143,7 @@ public class RunTests
             run.Do("tap StyleMainMenuButton", "wait 1");
             Assert.True(run.Drawn("Play"));
             Assert.True(run.Drawn("Store"));
+            Assert.DoesNotContain((Renderer[])UnityEngine.Object.FindObjectsOfType(typeof(Renderer)), r => r.enabled && r.name.StartsWith("Gran"));
             Assert.Equal(1f, Time.timeScale);
             Assert.Equal((float)distance, PlayerData.BestScore);
             Assert.Equal(distance, PlayerData.FurthestDistance);
