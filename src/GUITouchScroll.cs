@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The store's scrolling list of rows. Rows of rowSize are stacked rowSpacing apart, centred
 /// horizontally, inside a window that leaves windowMargin.y free at the top and the bottom of the
-/// screen. OnUpdate scrolls the list by dragging; OnGUI draws the rows that fit in the window.
+/// screen. OnUpdate scrolls the list by dragging; OnGUI draws the rows that fit in the window, and
+/// a tap on a row, not a drag, calls its callback.
 /// </summary>
 public class GUITouchScroll : MonoBehaviour
 {
@@ -49,7 +50,7 @@ public class GUITouchScroll : MonoBehaviour
 				continue;
 			}
 			GUITouchScrollButton button = m_Buttons[i];
-			if (GUI.Button(row, string.Empty, RowStyle))
+			if (GUI.Button(row, string.Empty, RowStyle) && !m_Scroll.Moved)
 			{
 				button.Callback();
 			}

@@ -276,6 +276,20 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void AShortDragOnAStoreRowScrollsWithoutBuyingAndATapOnItBuys()
+	{
+		using (Run run = new Run("Level_Demo", beforeStart: () => PlayerData.Coins = 5000))
+		{
+			run.Do("wait 0.4", "tap Store", "wait 0.2", "drag 320 650 320 610", "drag 320 610 320 650");
+			Assert.Equal(5000, PlayerData.Coins);
+			Assert.Equal(0, PlayerData.CoinMultiplier);
+			TapRow(run, "Unlock the Coin Multiplier");
+			Assert.Equal(4500, PlayerData.Coins);
+			Assert.Equal(1, PlayerData.CoinMultiplier);
+		}
+	}
+
+	[Fact]
 	public void UpgradesStopAtLevelFivePermanentAbilitiesSellOnceAndShortCoinsBuyNothing()
 	{
 		using (Run run = new Run("Level_Demo", beforeStart: () =>
