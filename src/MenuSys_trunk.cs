@@ -599,19 +599,19 @@ public partial class MenuSys : MenuSysData
 			{
 				this.moving--;
 				GUIGameover.SelectionDots[this.m_CurrentSelectedSkin].DrawTexture = GUIGameover.TextureCharacterDotSelect;
-				yield return false;
+				yield break;
 			}
 			if (left && skinC == null)
 			{
 				this.moving--;
 				GUIGameover.SelectionDots[this.m_CurrentSelectedSkin].DrawTexture = GUIGameover.TextureCharacterDotSelect;
-				yield return false;
+				yield break;
 			}
 			if (!left && skinA == null)
 			{
 				this.moving--;
 				GUIGameover.SelectionDots[this.m_CurrentSelectedSkin].DrawTexture = GUIGameover.TextureCharacterDotSelect;
-				yield return false;
+				yield break;
 			}
 		}
 		this.firstAfterDead = false;
