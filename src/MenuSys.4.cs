@@ -715,9 +715,11 @@ protected void OnRestorePressed()
 	
 	private void PlayCountdownTimer()
 	{
-		// A fresh coroutine starts on each resume, and all of them share m_CountdownTimerControl.
-		// Whichever finishes first hides the label and clears IsPaused.
-		StartCoroutine(PlayCountdownTimer(3.0f));
+		// A fresh coroutine starts on each resume and stops the one still counting, so only the
+		// newest hides m_CountdownTimerControl and clears IsPaused.
+		if (m_CountdownTimerRoutine != null)
+			StopCoroutine(m_CountdownTimerRoutine);
+		m_CountdownTimerRoutine = StartCoroutine(PlayCountdownTimer(3.0f));
 	}
 	
 	private IEnumerator PlayCountdownTimer(float time)

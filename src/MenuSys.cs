@@ -9,6 +9,7 @@ public partial class MenuSys : MenuSysData {
     public const string base64EncodedPublicKey = "YOUR_BASE64_ENCODED_PUBLIC_KEY";
     private bool cancelArrows;
     private GUILabelControl m_CountdownTimerControl;
+    private UnityEngine.Coroutine m_CountdownTimerRoutine;
     private UnityEngine.GUIStyle m_CountdownTimerStyle;
     private int m_CurrentSelectedSkin;
     private bool m_TutorialChavBashShown;

@@ -260,6 +260,11 @@ namespace UnityEngine
             return co;
         }
 
+        public void StopCoroutine(Coroutine routine)
+        {
+            m_Coroutines.Remove(routine);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
