@@ -35,9 +35,10 @@ public class LoadGame : MonoBehaviour
         if (op == null)
         {
             m_Loading = false;
+            yield break;
         }
 
-        if (op.progress < 1)
+        while (op.progress < 1)
         {
             // Load progress fills the upper half of the bar. For example, op.progress 0.4 gives
             // 0.5 + 0.2 = 0.7.
