@@ -80,14 +80,14 @@ public partial class MenuSys : MenuSysData {
 		GUIGameover.ControlStoreCount.Children.Add(GUIGameover.LabelStoreCount);
 		
 		GUIGameover.ControlTexLeft = GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureLeftArrow,new Rect(50f,0f,30f,46f),scaleType, new Vector2(0f,0.75f))) as GUITextureControl;
-        // The left arrow is hidden at the first skin index (0) and the right arrow at index 6,
+        // The left arrow is hidden at the first skin index (0) and the right arrow at index 8,
         // matching the ends of the skin range the arrows step through.
         if (PlayerData.SkinSelected == 0)
         {
             GUIGameover.ControlTexLeft.Active = false;
         }
         GUIGameover.ControlTexRight = GUIGameover.ControlBackPanel.AddChild(new GUITextureControl(GUIGameover.TextureRightArrow, new Rect(-50f, 0f, 30f, 46f), scaleType, new Vector2(1f, 0.75f))) as GUITextureControl;
-        if (PlayerData.SkinSelected == 6)
+        if (PlayerData.SkinSelected == 8)
         {
             GUIGameover.ControlTexRight.Active = false;
         }
