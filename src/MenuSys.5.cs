@@ -36,7 +36,6 @@ public partial class MenuSys : MenuSysData {
     IEnumerator ShowTutorialArrow(GUITextureControl arrowControl, float distance, float timer, Vector2 src, Vector2 dst) {
         Rect drawRect = new Rect();
         var t = 0.0f;
-        timer = 0.0f;
 
         if (!cancelArrows) {
             yield return false;
