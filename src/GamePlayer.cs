@@ -99,35 +99,35 @@ public class GamePlayer : MonoBehaviour
         switch (index)
         {
             case 1:
-                if (PlayerData.SkinBUnlocked == 1 || !Charge(15000)) return false;
+                if (PlayerData.SkinBUnlocked == 1 || !Charge(PlayerData.SkinBPrice)) return false;
                 PlayerData.SkinBUnlocked = 1;
                 return true;
             case 2:
-                if (PlayerData.SkinCUnlocked == 1 || !Charge(20000)) return false;
+                if (PlayerData.SkinCUnlocked == 1 || !Charge(PlayerData.SkinCPrice)) return false;
                 PlayerData.SkinCUnlocked = 1;
                 return true;
             case 3:
-                if (PlayerData.SkinDUnlocked == 1 || !Charge(25000)) return false;
+                if (PlayerData.SkinDUnlocked == 1 || !Charge(PlayerData.SkinDPrice)) return false;
                 PlayerData.SkinDUnlocked = 1;
                 return true;
             case 4:
-                if (PlayerData.SkinEUnlocked == 1 || !Charge(30000)) return false;
+                if (PlayerData.SkinEUnlocked == 1 || !Charge(PlayerData.SkinEPrice)) return false;
                 PlayerData.SkinEUnlocked = 1;
                 return true;
             case 5:
-                if (PlayerData.SkinHUnlocked == 1 || !Charge(50000)) return false;
+                if (PlayerData.SkinHUnlocked == 1 || !Charge(PlayerData.SkinFPrice)) return false;
                 PlayerData.SkinHUnlocked = 1;
                 return true;
             case 6:
-                if (PlayerData.SkinGirlUnlocked == 1 || !Charge(60000)) return false;
+                if (PlayerData.SkinGirlUnlocked == 1 || !Charge(PlayerData.SkinGPrice)) return false;
                 PlayerData.SkinGirlUnlocked = 1;
                 return true;
             case 7:
-                if (PlayerData.SkinNinjaUnlocked == 1 || !Charge(70000)) return false;
+                if (PlayerData.SkinNinjaUnlocked == 1 || !Charge(PlayerData.SkinHPrice)) return false;
                 PlayerData.SkinNinjaUnlocked = 1;
                 return true;
             case 8:
-                if (PlayerData.SkinFUnlocked == 1 || !Charge(80000)) return false;
+                if (PlayerData.SkinFUnlocked == 1 || !Charge(PlayerData.SkinIPrice)) return false;
                 PlayerData.SkinFUnlocked = 1;
                 return true;
             case 9:

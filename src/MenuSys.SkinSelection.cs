@@ -25,8 +25,7 @@ public partial class MenuSys : MenuSysData
 				GUIGameover.ControlRunAgainButton.Active = true;
 			}
 			break;
-		// Each case has its price written twice, as label text and as the coin threshold. Change
-		// both together.
+		// Each case's price is also written in its label text. Change both together.
 		case 1:
 			// Only a flag equal to 1 counts as unlocked. Any other value shows the costume as
 			// locked.
@@ -38,7 +37,7 @@ public partial class MenuSys : MenuSysData
 				GUIGameover.ControlRunAgainButton.Active = false;
 				// The unlock pad appears only when the balance reaches the price, and an equal
 				// balance is enough.
-				if (PlayerData.Coins < 15000)
+				if (PlayerData.Coins < PlayerData.SkinBPrice)
 				{
 					GUIGameover.ControlPad.Active = false;
 				}
@@ -69,7 +68,7 @@ public partial class MenuSys : MenuSysData
 			{
 				this.m_CharacterUnlockLabel.DrawText = "20k coins to unlock";
 				GUIGameover.ControlRunAgainButton.Active = false;
-				if (PlayerData.Coins < 20000)
+				if (PlayerData.Coins < PlayerData.SkinCPrice)
 				{
 					GUIGameover.ControlPad.Active = false;
 				}
@@ -98,7 +97,7 @@ public partial class MenuSys : MenuSysData
 			{
 				this.m_CharacterUnlockLabel.DrawText = "25k coins to unlock";
 				GUIGameover.ControlRunAgainButton.Active = false;
-				if (PlayerData.Coins < 25000)
+				if (PlayerData.Coins < PlayerData.SkinDPrice)
 				{
 					GUIGameover.ControlPad.Active = false;
 				}
@@ -127,7 +126,7 @@ public partial class MenuSys : MenuSysData
 			{
 				this.m_CharacterUnlockLabel.DrawText = "30k coins to unlock";
 				GUIGameover.ControlRunAgainButton.Active = false;
-				if (PlayerData.Coins < 30000)
+				if (PlayerData.Coins < PlayerData.SkinEPrice)
 				{
 					GUIGameover.ControlPad.Active = false;
 				}
@@ -156,7 +155,7 @@ public partial class MenuSys : MenuSysData
 			{
 				this.m_CharacterUnlockLabel.DrawText = "50k coins to unlock";
 				GUIGameover.ControlRunAgainButton.Active = false;
-				if (PlayerData.Coins < 50000)
+				if (PlayerData.Coins < PlayerData.SkinFPrice)
 				{
 					GUIGameover.ControlPad.Active = false;
 				}
@@ -185,7 +184,7 @@ public partial class MenuSys : MenuSysData
 			{
 				this.m_CharacterUnlockLabel.DrawText = "60k coins to unlock";
 				GUIGameover.ControlRunAgainButton.Active = false;
-				if (PlayerData.Coins < 60000)
+				if (PlayerData.Coins < PlayerData.SkinGPrice)
 				{
 					GUIGameover.ControlPad.Active = false;
 				}
@@ -214,7 +213,7 @@ public partial class MenuSys : MenuSysData
 			{
 				this.m_CharacterUnlockLabel.DrawText = "70k coins to unlock";
 				GUIGameover.ControlRunAgainButton.Active = false;
-				if (PlayerData.Coins < 70000)
+				if (PlayerData.Coins < PlayerData.SkinHPrice)
 				{
 					GUIGameover.ControlPad.Active = false;
 				}
@@ -243,7 +242,7 @@ public partial class MenuSys : MenuSysData
 			{
 				this.m_CharacterUnlockLabel.DrawText = "80k coins to unlock";
 				GUIGameover.ControlRunAgainButton.Active = false;
-				if (PlayerData.Coins < 80000)
+				if (PlayerData.Coins < PlayerData.SkinIPrice)
 				{
 					GUIGameover.ControlPad.Active = false;
 				}

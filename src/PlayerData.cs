@@ -10,58 +10,51 @@ public class PlayerData
     private const float DefaultMusicLevel = 1f;
     private const float DefaultSensitivity = 0.5f;
     private const float DefaultSoundLevel = 1f;
-    /// <summary>
-    /// FacebookLiked uses this same string as a literal, so changing only one of them makes them
-    /// point at different saved entries.
-    /// </summary>
     public const string FacebookLikeKey = "liktK";
     public const int SkinBPrice = 15000;
     public const int SkinCPrice = 20000;
     public const int SkinDPrice = 25000;
-    public const int SkinEPrice = 0x7530;
-    public const int SkinFPrice = 0xc350;
-    public const int SkinGPrice = 0xea60;
-    public const int SkinHPrice = 0x11170;
-    public const int SkinIPrice = 0x13880;
-    public const int SkinJPrice = 0x249f0;
-    /// <summary>
-    /// TwitterLiked uses this same string as a literal, so the two must stay identical.
-    /// </summary>
+    public const int SkinEPrice = 30000;
+    public const int SkinFPrice = 50000;
+    public const int SkinGPrice = 60000;
+    public const int SkinHPrice = 70000;
+    public const int SkinIPrice = 80000;
+    public const int SkinJPrice = 150000;
     public const string TwitterLikeKey = "likfK";
     /// <summary>
     /// These are static fields rather than constants, so they can change at run time. They are not
     /// saved and return to these values on every launch.
     /// </summary>
-    public static int BoostDistance = 0x3e8;
-    public static int BoostPrice = 0xfa0;
+    public static int BoostDistance = 1000;
+    public static int BoostPrice = 4000;
     /// <summary>
     /// Has six entries, like CoinMultiplierPrices. The sixth amount repeats the fifth, and the
     /// sixth price is 0.
     /// </summary>
     public static float[] CoinMultiplierAmounts = new float[] { 1.03f, 1.06f, 1.09f, 1.12f, 1.15f, 1.15f };
-    public static int[] CoinMultiplierPrices = new int[] { 500, 0x5dc, 0x1194, 0x1770, 0x2710, 0 };
-    public static int DoubleJumpPrice = 0x7d0;
+    public static int[] CoinMultiplierPrices = new int[] { 500, 1500, 4500, 6000, 10000, 0 };
+    public static int DoubleJumpPrice = 2000;
     /// <summary>
     /// Every per-upgrade distance, length and price array here holds six entries, so any index into
     /// them must stay within 0 to 5.
     /// </summary>
-    public static int[] InvincibilityDistances = new int[] { 0x3e8, 0x7d0, 0xbb8, 0xfa0, 0x1388, 0x1770 };
-    public static int[] InvincibilityPrices = new int[] { 500, 0x5dc, 0x1194, 0x1770, 0x2710, 0 };
+    public static int[] InvincibilityDistances = new int[] { 1000, 2000, 3000, 4000, 5000, 6000 };
+    public static int[] InvincibilityPrices = new int[] { 500, 1500, 4500, 6000, 10000, 0 };
     public static float[] MagnetLengths = new float[] { 5f, 6f, 7f, 8f, 10f, 10f };
-    public static int[] MagnetPrices = new int[] { 500, 0x5dc, 0x1194, 0x1770, 0x2710, 0 };
-    public static int PermaBoostPrice = 0x249f0;
-    public static int PermaDoubleJumpPrice = 0x1d4c0;
-    public static int PermaSuperBoostPrice = 0x55730;
-    public static int ResurrectionPrice = 0x1388;
-    public static int[] SprintDistances = new int[] { 0x3e8, 0x7d0, 0xbb8, 0xfa0, 0x1388, 0x1770 };
-    public static int[] SprintPrices = new int[] { 500, 0x5dc, 0x1194, 0x1770, 0x2710, 0 };
-    public static int SuperBoostDistance = 0x1388;
-    public static int SuperBoostPrice = 0x3a98;
-    public static int SuperResurrectionPrice = 0x2710;
+    public static int[] MagnetPrices = new int[] { 500, 1500, 4500, 6000, 10000, 0 };
+    public static int PermaBoostPrice = 150000;
+    public static int PermaDoubleJumpPrice = 120000;
+    public static int PermaSuperBoostPrice = 350000;
+    public static int ResurrectionPrice = 5000;
+    public static int[] SprintDistances = new int[] { 1000, 2000, 3000, 4000, 5000, 6000 };
+    public static int[] SprintPrices = new int[] { 500, 1500, 4500, 6000, 10000, 0 };
+    public static int SuperBoostDistance = 5000;
+    public static int SuperBoostPrice = 15000;
+    public static int SuperResurrectionPrice = 10000;
     public static float[] TimeSlowLengths = new float[] { 5f, 6f, 7f, 8f, 10f, 10f };
-    public static int[] TimeSlowPrices = new int[] { 500, 0x5dc, 0x1194, 0x1770, 0x2710, 0 };
-    public static int[] TripleValueDistances = new int[] { 0x3e8, 0x7d0, 0xbb8, 0xfa0, 0x1388, 0x1770 };
-    public static int[] TripleValuePrices = new int[] { 500, 0x5dc, 0x1194, 0x1770, 0x2710, 0 };
+    public static int[] TimeSlowPrices = new int[] { 500, 1500, 4500, 6000, 10000, 0 };
+    public static int[] TripleValueDistances = new int[] { 1000, 2000, 3000, 4000, 5000, 6000 };
+    public static int[] TripleValuePrices = new int[] { 500, 1500, 4500, 6000, 10000, 0 };
 
     /// <summary>
     /// Returns 0 until a value has been saved.
@@ -158,11 +151,11 @@ public class PlayerData
     {
         get
         {
-            return PlayerPrefs.GetInt("liktK", 0);
+            return PlayerPrefs.GetInt(FacebookLikeKey, 0);
         }
         set
         {
-            PlayerPrefs.SetInt("liktK", value);
+            PlayerPrefs.SetInt(FacebookLikeKey, value);
             PlayerPrefs.Save();
         }
     }
@@ -223,8 +216,7 @@ public class PlayerData
     {
         get
         {
-            // Falls back to 1 when unset, the same value as DefaultMusicLevel.
-            return PlayerPrefs.GetFloat("Music", 1f);
+            return PlayerPrefs.GetFloat("Music", DefaultMusicLevel);
         }
         set
         {
@@ -316,8 +308,7 @@ public class PlayerData
     {
         get
         {
-            // Falls back to 0.5 when unset, the same value as DefaultSensitivity.
-            return PlayerPrefs.GetFloat("Sensitivity", 0.5f);
+            return PlayerPrefs.GetFloat("Sensitivity", DefaultSensitivity);
         }
         set
         {
@@ -476,8 +467,7 @@ public class PlayerData
     {
         get
         {
-            // Falls back to 1 when unset, the same value as DefaultSoundLevel.
-            return PlayerPrefs.GetFloat("Sound", 1f);
+            return PlayerPrefs.GetFloat("Sound", DefaultSoundLevel);
         }
         set
         {
@@ -596,11 +586,11 @@ public class PlayerData
     {
         get
         {
-            return PlayerPrefs.GetInt("likfK", 0);
+            return PlayerPrefs.GetInt(TwitterLikeKey, 0);
         }
         set
         {
-            PlayerPrefs.SetInt("likfK", value);
+            PlayerPrefs.SetInt(TwitterLikeKey, value);
             PlayerPrefs.Save();
         }
     }
