@@ -1,7 +1,6 @@
 using UnityEngine;
 using AVGameCenter;
 using System.Text;
-using System.Security.Cryptography;
 
 public partial class MenuSys : MenuSysData
 {

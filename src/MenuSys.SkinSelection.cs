@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Xml.XPath;
 using UnityEngine;
 
 public partial class MenuSys : MenuSysData

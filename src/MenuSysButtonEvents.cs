@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Derives from MenuSysData and declares no members of its own.
 /// </summary>
