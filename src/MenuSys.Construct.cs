@@ -297,7 +297,7 @@ public partial class MenuSys : MenuSysData {
 		m_GUIMainMenuPlayButton = new GUIButtonControl(ButtonStyles.Play,string.Empty,new Rect(0f,-135f,370f,122f),OnPlayPressed,scaleType);
 		m_GUIMainMenuPlayButton.Anchor = new Vector2(0.5f,1f);
 		m_GUIMainMenuStoreButton = m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.Store,string.Empty,new Rect(0f,115f,370f,122f),OnMenuStorePressed,scaleType)) as GUIButtonControl;
-		m_GUIMainMenuSettingsButton = m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.Achievements,string.Empty,new Rect(-250f,115f,140f,122f),OnAchievementsPressed,scaleType,new Vector2(0.5f,0f))) as GUIButtonControl;
+		m_GUIMainMenuAchievementsButton = m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.Achievements,string.Empty,new Rect(-250f,115f,140f,122f),OnAchievementsPressed,scaleType,new Vector2(0.5f,0f))) as GUIButtonControl;
 		m_GUIMainMenuFBButton = m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.FBButton, string.Empty, new Rect(-250f, 0f, 140f, 122f), OnFBPressed, scaleType, new Vector2(0.5f, 0f))) as GUIButtonControl;
         m_Customer = m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.CustomerButton, string.Empty, new Rect(-230f, 15f, 160f, 90f), OnCustomerPressed, scaleType, new Vector2(0.5f, 0f))) as GUIButtonControl;
 		m_GUIRemoveAdsButton = m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.RemoveAdsButton, string.Empty, new Rect(0f, -90f, 230f, 90f), OnRemoveAdsPress, scaleType, new Vector2(0.5f, 0f))) as GUIButtonControl;
@@ -307,7 +307,7 @@ public partial class MenuSys : MenuSysData {
         {
             m_GUIRemoveAdsButton.Active = true;
         }
-		m_GUIMainMenuStatsButton = m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.Settings,string.Empty,new Rect(250f,115f,140f,122f),OnSettingsPressed,scaleType,new Vector2(0.5f,0f))) as GUIButtonControl;
+		m_GUIMainMenuSettingsButton = m_GUIMainMenuPlayButton.AddChild(new GUIButtonControl(ButtonStyles.Settings,string.Empty,new Rect(250f,115f,140f,122f),OnSettingsPressed,scaleType,new Vector2(0.5f,0f))) as GUIButtonControl;
 				
 		float fStatsTitleWidth  = 344f * DrawingSettings.HeightMultiplier;
 		float fStatsTitleHeight = 72f  * DrawingSettings.HeightMultiplier;

@@ -181,15 +181,15 @@ public partial class MenuSys : MenuSysData {
     private System.Collections.IEnumerator AnimateMainMenuButtons() {
         m_GUIMainMenuPlayButton.Active = true;
         m_GUIMainMenuStoreButton.Active = false;
-        m_GUIMainMenuSettingsButton.Active = false;
+        m_GUIMainMenuAchievementsButton.Active = false;
         m_GUIRemoveAdsButton.Active = false;
         m_GUIMainMenuFBButton.Active = false;
-        m_GUIMainMenuStatsButton.Active = false;
+        m_GUIMainMenuSettingsButton.Active = false;
         yield return new UnityEngine.WaitForSeconds(0.1f);
         m_GUIMainMenuStoreButton.Active = true;
         yield return new UnityEngine.WaitForSeconds(0.2f);
+        m_GUIMainMenuAchievementsButton.Active = true;
         m_GUIMainMenuSettingsButton.Active = true;
-        m_GUIMainMenuStatsButton.Active = true;
         if (UnityEngine.PlayerPrefs.GetInt("Remove Ads Spider Angry Run", 0) == 0) {
             m_GUIRemoveAdsButton.Active = true;
         }

@@ -270,7 +270,7 @@ public class MenuSysData : MonoBehaviour
 	// **** iOS ****
 	protected GUIButtonControl m_IOSButtonOne;
 	protected GUIButtonControl m_GUIMainMenuPlayButton;
-	protected GUIButtonControl m_GUIMainMenuSettingsButton;
+	protected GUIButtonControl m_GUIMainMenuAchievementsButton;
 	protected GUIButtonControl m_GUIMainMenuFBButton;
 	protected GUIButtonControl m_GUIRemoveAdsButton;
 	protected GUIButtonControl m_GUIRestorePurchasesButton;
@@ -279,7 +279,7 @@ public class MenuSysData : MonoBehaviour
 	
 	// **** Android ****
 	protected GUIButtonControl m_AndroidButtonOne;
-	protected GUIButtonControl m_GUIMainMenuStatsButton;
+	protected GUIButtonControl m_GUIMainMenuSettingsButton;
 	protected GUIButtonControl m_GUIMainMenuStoreButton;
 	protected GUIButtonControl m_ControlBackButton;
 	protected GUIButtonControl m_ControlLeaderboardMoreButton;
