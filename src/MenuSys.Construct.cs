@@ -176,13 +176,13 @@ public partial class MenuSys : MenuSysData {
 	
 	/// <summary>
 	/// Works out HUD rectangles in screen pixels, scaled by the height multiplier. The action
-	/// buttons stack upward from the bottom-right pause button, one button height (122 ×
-	/// multiplier) per step.
+	/// buttons stack upward from the bottom-right pause button, one button height
+	/// (ButtonTargetHeight × multiplier) per step.
 	/// </summary>
 	private void ConstructHUD()
 	{
 		float fButtonWidth = 140f * DrawingSettings.HeightMultiplier;
-		float fButtonHeight = 122f * DrawingSettings.HeightMultiplier;
+		float fButtonHeight = ButtonTargetHeight * DrawingSettings.HeightMultiplier;
 		// The pause button keeps a 10-unit margin from the right and bottom edges. For example,
 		// with a multiplier of 1 on a 1280×720 screen it sits at x 1130, y 588.
 		float fXPos = Screen.width - fButtonWidth - (10f * DrawingSettings.HeightMultiplier);
@@ -192,9 +192,9 @@ public partial class MenuSys : MenuSysData {
 		
         // Super resurrection, boost and super boost sit 3, 2 and 1 button heights above pause, so
         // they do not overlap.
-        HUDTextures.RectSuperResurrection = new Rect(fXPos, fYPos - (122f * DrawingSettings.HeightMultiplier) * 3.0f, fButtonWidth, fButtonHeight);
-		HUDTextures.RectBoost = new Rect(fXPos,fYPos - (122f * DrawingSettings.HeightMultiplier)*2.0f, fButtonWidth, fButtonHeight);
-		HUDTextures.RectSuperBoost= new Rect(fXPos,fYPos - (122f * DrawingSettings.HeightMultiplier), fButtonWidth, fButtonHeight);
+        HUDTextures.RectSuperResurrection = new Rect(fXPos, fYPos - fButtonHeight * 3.0f, fButtonWidth, fButtonHeight);
+		HUDTextures.RectBoost = new Rect(fXPos,fYPos - fButtonHeight*2.0f, fButtonWidth, fButtonHeight);
+		HUDTextures.RectSuperBoost= new Rect(fXPos,fYPos - fButtonHeight, fButtonWidth, fButtonHeight);
 		
 		float fScoreHShiftVal = 10f * DrawingSettings.HeightMultiplier;
 		float fScoreVShiftVal = 12f * DrawingSettings.HeightMultiplier;
@@ -290,7 +290,7 @@ public partial class MenuSys : MenuSysData {
 		
 		m_MainMenuButtonGap              = 5f * DrawingSettings.HeightMultiplier;
 		m_MainMenuButtonWidth            = ButtonTargetWidth * DrawingSettings.HeightMultiplier;
-		m_MainMenuButtonHeight           = 122f * DrawingSettings.HeightMultiplier;
+		m_MainMenuButtonHeight           = ButtonTargetHeight * DrawingSettings.HeightMultiplier;
 		m_MainMenuButtonXPos             = (Screen.width/2)-(m_MainMenuButtonWidth/2f);
 		m_MainMenuButtonStartHeight      = 300f * DrawingSettings.HeightMultiplier;
 		

@@ -118,7 +118,7 @@ public partial class MenuSys : MenuSysData {
         m_ButtonXPos = Screen.width / 2 - (205 * DrawingSettings.WidthMultiplier);
         m_ButtonWidth = ButtonTargetWidth * DrawingSettings.WidthMultiplier;
         // Scaled by WidthMultiplier, like the width, to keep the button's aspect ratio.
-        m_ButtonHeight = 122 * DrawingSettings.WidthMultiplier;
+        m_ButtonHeight = ButtonTargetHeight * DrawingSettings.WidthMultiplier;
         // Copies the stored option values into the runtime GameData fields and applies music
         // volume immediately.
         GameData.OptionSensitivity = PlayerData.Sensitivity;
