@@ -66,7 +66,7 @@ public partial class MenuSys : MenuSysData {
 		GUIGameover.StyleDeathReasonText.font = AVFontManager.Manager.GetFont(string.Empty,30);
 	    // This label scales by width and is sized from Screen.width when it is built, so it keeps
 	    // the screen width of that moment.
-	    m_CharacterUnlockLabel = new GUILabelControl(string.Empty, new Rect(0f, 20f, (float)Screen.width, 100f), GUIGameover.StyleDeathReasonText,AVScaleType.Width);
+	    m_CharacterUnlockLabel = new GUILabelControl(string.Empty, new Rect(0f, 20f, Screen.width, 100f), GUIGameover.StyleDeathReasonText,AVScaleType.Width);
         m_CharacterUnlockLabel.Anchor = new Vector2(0.5f, 1f);
 		GUIGameover.ControlBackPanel.AddChild(m_CharacterUnlockLabel);
 		

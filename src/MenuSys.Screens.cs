@@ -619,9 +619,9 @@ protected void OnRestorePressed()
 		// Once "ResourcePack" is nonzero, the first child of the nested purchase button control is
 		// removed. The Count check keeps repeat visits from removing the next child.
 		if (PlayerPrefs.GetInt ("ResourcePack", 0) != 0) {
-			GUIButtonControl o = (GUIButtonControl)GUIMoreCoins.ButtonCoinPurchaseA.Children [0].Children [0].Children [0];
-			if (o.Children.Count > 0) {
-				o.Children.Remove (o.Children [0]);
+			GUIControl buttonD = GUIMoreCoins.ButtonCoinPurchaseA.Children [0].Children [0].Children [0];
+			if (buttonD.Children.Count > 0) {
+				buttonD.Children.Remove (buttonD.Children [0]);
 			}
 		}
 		
@@ -724,7 +724,7 @@ protected void OnRestorePressed()
 	
 	private IEnumerator PlayCountdownTimer(float time)
 	{
-		float m_CountdownTimer = time;
+		float countdownTimer = time;
 		
 		// The style and label are built once, on the first resume, and then reused. The
 		// full-screen rect is taken from Screen.width and Screen.height at that moment.
@@ -745,13 +745,13 @@ protected void OnRestorePressed()
 		
 		// The countdown uses Time.deltaTime while GameData.IsPaused gates gameplay. ResumeGame has
 		// already set Time.timeScale back to 1, so the timer actually advances.
-		while (m_CountdownTimer >= 0)
+		while (countdownTimer >= 0)
 		{
-			m_CountdownTimer -= Time.deltaTime;
+			countdownTimer -= Time.deltaTime;
 			// Truncating (remaining + 1) makes the label read 3, 2, 1 for the last seconds.
 			// Example: with 2.4 s left it shows "3", with 0.7 s left it shows "1", and with -0.01
 			// s left it briefly shows "0" before the loop ends.
-			m_CountdownTimerControl.DrawText = ((int)(m_CountdownTimer + 1)).ToString();
+			m_CountdownTimerControl.DrawText = ((int)(countdownTimer + 1)).ToString();
 			m_CountdownTimerControl.OnUpdate(m_ScreenRect);
 			yield return new WaitForEndOfFrame();
 		}
@@ -786,11 +786,7 @@ protected void OnRestorePressed()
 	/// </summary>
 	public static Rect screenRect(float tx, float ty, float tw, float th) 
 	{
-		float tx2 = tx * Screen.width;
-		float ty2 = ty * Screen.height;
-		float tw2 = tw * Screen.width;
-		float th2 = th * Screen.height;
-		return new Rect (tx2, ty2, tw2, th2);
+		return new Rect (tx * Screen.width, ty * Screen.height, tw * Screen.width, th * Screen.height);
 	}
 	
 	public void SetupFonts()

@@ -8,8 +8,6 @@ public partial class MenuSys : MenuSysData
 	/// </summary>
 	private void DecideUnlockCostumeButton()
 	{
-		// Empty text clears the label once a costume is unlocked.
-		string text = string.Empty;
 		switch (this.m_CurrentSelectedSkin)
 		{
 		// Index 0 has no unlock flag and can always be played.
@@ -54,7 +52,7 @@ public partial class MenuSys : MenuSysData
 				{
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				// The locked branch leaves the padlock to the carousel coroutine. Only the
 				// unlocked branch clears it here.
 				GUIGameover.ControlPadlock.Active = false;
@@ -85,7 +83,7 @@ public partial class MenuSys : MenuSysData
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
 				GUIGameover.ControlPad.Active = false;
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				GUIGameover.ControlPadlock.Active = false;
 				GUIGameover.ControlUnlockCostumeButton.Active = false;
 			}
@@ -114,7 +112,7 @@ public partial class MenuSys : MenuSysData
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
 				GUIGameover.ControlPad.Active = false;
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				GUIGameover.ControlPadlock.Active = false;
 				GUIGameover.ControlUnlockCostumeButton.Active = false;
 			}
@@ -143,7 +141,7 @@ public partial class MenuSys : MenuSysData
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
 				GUIGameover.ControlPad.Active = false;
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				GUIGameover.ControlPadlock.Active = false;
 				GUIGameover.ControlUnlockCostumeButton.Active = false;
 			}
@@ -172,7 +170,7 @@ public partial class MenuSys : MenuSysData
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
 				GUIGameover.ControlPad.Active = false;
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				GUIGameover.ControlPadlock.Active = false;
 				GUIGameover.ControlUnlockCostumeButton.Active = false;
 			}
@@ -201,7 +199,7 @@ public partial class MenuSys : MenuSysData
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
 				GUIGameover.ControlPad.Active = false;
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				GUIGameover.ControlPadlock.Active = false;
 				GUIGameover.ControlUnlockCostumeButton.Active = false;
 			}
@@ -230,7 +228,7 @@ public partial class MenuSys : MenuSysData
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
 				GUIGameover.ControlPad.Active = false;
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				GUIGameover.ControlPadlock.Active = false;
 				GUIGameover.ControlUnlockCostumeButton.Active = false;
 			}
@@ -259,7 +257,7 @@ public partial class MenuSys : MenuSysData
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
 				GUIGameover.ControlPad.Active = false;
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				GUIGameover.ControlPadlock.Active = false;
 				GUIGameover.ControlUnlockCostumeButton.Active = false;
 			}
@@ -288,7 +286,7 @@ public partial class MenuSys : MenuSysData
 					GUIGameover.ControlRunAgainButton.Active = true;
 				}
 				GUIGameover.ControlPad.Active = false;
-				this.m_CharacterUnlockLabel.DrawText = text;
+				this.m_CharacterUnlockLabel.DrawText = string.Empty;
 				GUIGameover.ControlPadlock.Active = false;
 				GUIGameover.ControlUnlockCostumeButton.Active = false;
 			}
@@ -307,7 +305,7 @@ public partial class MenuSys : MenuSysData
 	{
 		// The rect covers the whole screen, so horizontal centring comes from the alignment of
 		// StyleMenuText.
-		GUI.Label(new Rect(0f, height * DrawingSettings.HeightMultiplier, (float)Screen.width, (float)Screen.height), text, this.StyleMenuText);
+		GUI.Label(new Rect(0f, height * DrawingSettings.HeightMultiplier, Screen.width, Screen.height), text, this.StyleMenuText);
 	}
 
 	private void DrawCoins()

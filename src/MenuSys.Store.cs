@@ -17,7 +17,7 @@ public partial class MenuSys : MenuSysData
 		
 		// Incase the resolution is too small
 		if(m_TouchScroll.rowSize.x > Screen.width - 20)
-			m_TouchScroll.rowSize = new Vector2((float)(Screen.width - 20),
+			m_TouchScroll.rowSize = new Vector2(Screen.width - 20,
 										 142.0f * DrawingSettings.HeightMultiplier);
 		
 		m_TouchScroll.windowMargin = new Vector2(0.0f, 

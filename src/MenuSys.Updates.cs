@@ -138,7 +138,7 @@ public partial class MenuSys : MenuSysData {
         UpdateSkins();
         OpenMenu();
 
-        InputManager.Instance.TouchSwipe += new TouchSwipeEventHandler(OnSwipeReceived);
+        InputManager.Instance.TouchSwipe += OnSwipeReceived;
     }
 
     void UnloadAchievements() {

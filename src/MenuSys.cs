@@ -30,8 +30,6 @@ public partial class MenuSys : MenuSysData {
     private bool firstAfterDead;
     private static System.Collections.Generic.Dictionary<string, int> adm;
     private static System.Collections.Generic.Dictionary<string, int> adn;
-    public MenuSys() {
-    }
     private static SmartTexture2D m_LinkCursor = null;
     private void IAPInit() {
         if (ListnersAdded) {
@@ -43,9 +41,9 @@ public partial class MenuSys : MenuSysData {
         SA_Singleton<AndroidInAppPurchaseManager>.instance.addProduct(COINS_BOOST_VIP);
         SA_Singleton<AndroidInAppPurchaseManager>.instance.addProduct(COINS_RESOURES_PACK);
         SA_Singleton<AndroidInAppPurchaseManager>.instance.addProduct(COINS_REMOVE_ADD);
-        AndroidInAppPurchaseManager.ActionProductPurchased += new System.Action<BillingResult>(OnProductPurchased);
-        AndroidInAppPurchaseManager.ActionProductConsumed += new System.Action<BillingResult>(OnProductConsumed);
-        AndroidInAppPurchaseManager.ActionBillingSetupFinished += new System.Action<BillingResult>(OnBillingConnected);
+        AndroidInAppPurchaseManager.ActionProductPurchased += OnProductPurchased;
+        AndroidInAppPurchaseManager.ActionProductConsumed += OnProductConsumed;
+        AndroidInAppPurchaseManager.ActionBillingSetupFinished += OnBillingConnected;
         SA_Singleton<AndroidInAppPurchaseManager>.Instance.LoadStore();
         ListnersAdded = true;
     }
@@ -77,15 +75,15 @@ public partial class MenuSys : MenuSysData {
         UnityEngine.Debug.Log("Consume Responce: " + result.response.ToString() + " " + result.message);
     }
     private void OnBillingConnected(BillingResult result) {
-        AndroidInAppPurchaseManager.ActionBillingSetupFinished -= new System.Action<BillingResult>(OnBillingConnected);
+        AndroidInAppPurchaseManager.ActionBillingSetupFinished -= OnBillingConnected;
         if (result.isSuccess) {
-            AndroidInAppPurchaseManager.ActionRetrieveProducsFinished += new System.Action<BillingResult>(OnRetrieveProductsFinised);
+            AndroidInAppPurchaseManager.ActionRetrieveProducsFinished += OnRetrieveProductsFinised;
             SA_Singleton<AndroidInAppPurchaseManager>.Instance.RetrieveProducDetails();
         }
         UnityEngine.Debug.Log("Connection Responce: " + result.response.ToString() + " " + result.message);
     }
     private void OnRetrieveProductsFinised(BillingResult result) {
-        AndroidInAppPurchaseManager.ActionRetrieveProducsFinished -= new System.Action<BillingResult>(OnRetrieveProductsFinised);
+        AndroidInAppPurchaseManager.ActionRetrieveProducsFinished -= OnRetrieveProductsFinised;
         if (result.isSuccess) {
             UpdateStoreData();
             _isInited = true;
@@ -161,11 +159,9 @@ public partial class MenuSys : MenuSysData {
         AddAmountToMoreCoinsButton(button, text, 104);
     }
     private void AddAmountToMoreCoinsButton(GUIControl button, string text, int distance) {
-        GUILabelControl amountLabel;
         GUILabelControl shadowLabel = new GUILabelControl(text, new UnityEngine.Rect(distance, 32f, 2000f, 2000f), GUIMoreCoins.StyleCoinAmountShadowText, AVScaleType.Height);
         shadowLabel.Children.Add(new GUILabelControl(text, new UnityEngine.Rect(-2f, -2f, 2000f, 2000f), GUIMoreCoins.StyleCoinAmountText, AVScaleType.Height));
-        amountLabel = shadowLabel;
-        button.Children.Add(amountLabel);
+        button.Children.Add(shadowLabel);
     }
     private void AddBuyButtonToMoreCoinsButton(GUIControl button) {
         button.Children.Add(new GUITextureControl(GUIMoreCoins.TextureBuyIcon, new UnityEngine.Rect(-15f, 0f, 149f, 100f), AVScaleType.Height, new UnityEngine.Vector2(1f, 0.5f)));
@@ -284,7 +280,7 @@ public partial class MenuSys : MenuSysData {
     }
     protected void CheckForPurchases() {
         if (!m_WaitingOnPurchaseCheck) {
-            base.StartCoroutine(CheckForPurchases(1f));
+            StartCoroutine(CheckForPurchases(1f));
         }
     }
     protected System.Collections.IEnumerator CheckForPurchases(float timeBetweenChecks) {
