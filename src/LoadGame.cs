@@ -101,7 +101,7 @@ public class LoadGame : MonoBehaviour
         GUI.DrawTexture(backBox, PreloaderBack.Texture);
         // The grey backing extends 4 px past the bar on each side and 5 px above it (168 by 28
         // against 160 by 20).
-        GUI.DrawTexture(new Rect((Screen.width/2) - 80 - 4, (Screen.height / 2) + 200, 168, 28), loaderTextureBack); // a "grey" texture
+        GUI.DrawTexture(new Rect((Screen.width/2) - 80 - LOADER_BAR_BORDER, (Screen.height / 2) + 200, 168, 28), loaderTextureBack); // a "grey" texture
         // Width is 160 * progress, so progress 1 fills the bar and larger values draw past the
         // backing.
         GUI.DrawTexture(new Rect((Screen.width / 2) - 80, (Screen.height / 2) + 205, 160 * progress, LOADER_BAR_HEIGHT), blankTexture);
