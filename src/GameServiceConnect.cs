@@ -48,20 +48,20 @@ public class GameServiceConnect : MonoBehaviour
     }
     void CheckNetwork()
     {
-        bool val;
+        bool internetPossiblyAvailable;
         switch (Application.internetReachability)
         {
             case NetworkReachability.ReachableViaCarrierDataNetwork:
-                val = allowCarrierDataNetwork;
+                internetPossiblyAvailable = allowCarrierDataNetwork;
                 break;
             case NetworkReachability.ReachableViaLocalAreaNetwork:
-                val = true;
+                internetPossiblyAvailable = true;
                 break;
             default:
-                val=false;
+                internetPossiblyAvailable = false;
                 break;
         }
-        if (!val)
+        if (!internetPossiblyAvailable)
         {
             // Internet is not available right now
             InternetIsNotAvailable();

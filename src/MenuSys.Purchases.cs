@@ -880,13 +880,13 @@ public partial class MenuSys : MenuSysData
             {
                 // Set before posting so only one score post is made while this flag stays true.
                 GameData.HasPostedToFacebook = true;
-                StringBuilder lSB = new StringBuilder();
-                lSB.Append("I just got a massive score of ");
+                StringBuilder newPostText = new StringBuilder();
+                newPostText.Append("I just got a massive score of ");
                 // The score is truncated to an int before formatting. For example, 12345.9 shows
                 // as 12,345.
-                lSB.Append(((int)GameData.ScoreThisRun).NumberWithCommas());
-                lSB.Append(" on Crazy Gran Run! Try and beat me by downloading Crazy Gran Run!");
-                AVFacebookUnity.Instance.PostMessage(lSB.ToString());
+                newPostText.Append(((int)GameData.ScoreThisRun).NumberWithCommas());
+                newPostText.Append(" on Crazy Gran Run! Try and beat me by downloading Crazy Gran Run!");
+                AVFacebookUnity.Instance.PostMessage(newPostText.ToString());
             }
         }
     }

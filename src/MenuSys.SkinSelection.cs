@@ -644,8 +644,8 @@ public partial class MenuSys : MenuSysData
 			{
 				if (skinA != null)
 				{
-					float scale = Mathf.Lerp(1f, 0f, t);
-					skinA.transform.localScale = new Vector3(scale, scale, scale);
+					float scaleA = Mathf.Lerp(1f, 0f, t);
+					skinA.transform.localScale = new Vector3(scaleA, scaleA, scaleA);
 				}
 				if (skinB != null)
 				{
@@ -653,10 +653,10 @@ public partial class MenuSys : MenuSysData
 					skinB.transform.localScale = new Vector3(scaleB, scaleB, scaleB);
 					float xPosB = Mathf.Lerp(0f, -0.2f, t);
 					skinB.transform.localPosition = new Vector3(xPosB, -0.1f, 1f);
-					float col = Mathf.Lerp((!previousCharacterLocked) ? 1f : 0.3f, 0.1f, t);
-					foreach (Material m in rendB.materials)
+					float brightnessB = Mathf.Lerp((!previousCharacterLocked) ? 1f : 0.3f, 0.1f, t);
+					foreach (Material material in rendB.materials)
 					{
-						m.color = new Color(col, col, col, 1f);
+						material.color = new Color(brightnessB, brightnessB, brightnessB, 1f);
 					}
 				}
 				if (skinC != null)
@@ -665,19 +665,19 @@ public partial class MenuSys : MenuSysData
 					skinC.transform.localScale = new Vector3(scaleC, scaleC, scaleC);
 					float xPosC = Mathf.Lerp(0.2f, 0f, t);
 					skinC.transform.localPosition = new Vector3(xPosC, -0.1f, 1f);
-					float col2 = Mathf.Lerp(0.1f, (!characterLocked) ? 1f : 0.3f, t);
-					foreach (Material m2 in rendC.materials)
+					float brightnessC = Mathf.Lerp(0.1f, (!characterLocked) ? 1f : 0.3f, t);
+					foreach (Material material in rendC.materials)
 					{
-						m2.color = new Color(col2, col2, col2, 1f);
+						material.color = new Color(brightnessC, brightnessC, brightnessC, 1f);
 					}
 				}
 				if (skinD != null)
 				{
 					float scaleD = Mathf.Lerp(0f, 1f, t);
 					skinD.transform.localScale = new Vector3(scaleD, scaleD, scaleD);
-					foreach (Material m3 in rendD.materials)
+					foreach (Material material in rendD.materials)
 					{
-						m3.color = new Color(0.1f, 0.1f, 0.1f, 1f);
+						material.color = new Color(0.1f, 0.1f, 0.1f, 1f);
 					}
 				}
 			}
@@ -689,10 +689,10 @@ public partial class MenuSys : MenuSysData
 					skinA.transform.localScale = new Vector3(scaleA, scaleA, scaleA);
 					float xPosA = Mathf.Lerp(-0.2f, 0f, t);
 					skinA.transform.localPosition = new Vector3(xPosA, -0.1f, 1f);
-					float col3 = Mathf.Lerp(0.1f, (!characterLocked) ? 1f : 0.3f, t);
-					foreach (Material m4 in rendA.materials)
+					float brightnessA = Mathf.Lerp(0.1f, (!characterLocked) ? 1f : 0.3f, t);
+					foreach (Material material in rendA.materials)
 					{
-						m4.color = new Color(col3, col3, col3, 1f);
+						material.color = new Color(brightnessA, brightnessA, brightnessA, 1f);
 					}
 				}
 				if (skinB != null)
@@ -701,24 +701,24 @@ public partial class MenuSys : MenuSysData
 					skinB.transform.localScale = new Vector3(scaleB, scaleB, scaleB);
 					float xPosB = Mathf.Lerp(0f, 0.2f, t);
 					skinB.transform.localPosition = new Vector3(xPosB, -0.1f, 1f);
-					float col4 = Mathf.Lerp((!previousCharacterLocked) ? 1f : 0.3f, 0.1f, t);
-					foreach (Material m5 in rendB.materials)
+					float brightnessB = Mathf.Lerp((!previousCharacterLocked) ? 1f : 0.3f, 0.1f, t);
+					foreach (Material material in rendB.materials)
 					{
-						m5.color = new Color(col4, col4, col4, 1f);
+						material.color = new Color(brightnessB, brightnessB, brightnessB, 1f);
 					}
 				}
 				if (skinC != null)
 				{
-					float scale2 = Mathf.Lerp(1f, 0f, t);
-					skinC.transform.localScale = new Vector3(scale2, scale2, scale2);
+					float scaleC = Mathf.Lerp(1f, 0f, t);
+					skinC.transform.localScale = new Vector3(scaleC, scaleC, scaleC);
 				}
 				if (skinD != null)
 				{
 					float scaleD = Mathf.Lerp(0f, 1f, t);
 					skinD.transform.localScale = new Vector3(scaleD, scaleD, scaleD);
-					foreach (Material m6 in rendD.materials)
+					foreach (Material material in rendD.materials)
 					{
-						m6.color = new Color(0.1f, 0.1f, 0.1f, 1f);
+						material.color = new Color(0.1f, 0.1f, 0.1f, 1f);
 					}
 				}
 			}
