@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 3: the menus (main menu, options, achievements, store, more coins, remove ads) and the
+/// The menus (main menu, options, achievements, store, more coins, remove ads) and the
 /// purchase setup, driven through the player's Level_Demo scene.
 /// </summary>
 public class MenuTests

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 4: the run, its HUD, boosts, pause, tutorial and the game-over and outfit screen, played
+/// The run, its HUD, boosts, pause, tutorial and the game-over and outfit screen, played
 /// through the Level_Demo scene.
 /// </summary>
 public class RunTests
