@@ -231,7 +231,7 @@ public partial class MenuSys : MenuSysData {
 		
 		// The -25 and +50 offsets are plain pixels that are not scaled, so they stay the same size
 		// whatever the screen height.
-		HUDChavsBasedTextRect = new Rect(HUDChavsBashedRect.x + HUDChavsBashedRect.width + (5f * DrawingSettings.HeightMultiplier),HUDChavsBashedRect.y-25f,HUDChavsBashedRect.width,HUDChavsBashedRect.height + 50f);
+		HUDChavsBashedTextRect = new Rect(HUDChavsBashedRect.x + HUDChavsBashedRect.width + (5f * DrawingSettings.HeightMultiplier),HUDChavsBashedRect.y-25f,HUDChavsBashedRect.width,HUDChavsBashedRect.height + 50f);
 
         m_GUIChavsBashedControl = new GUITextureControl(HUDTextures.stChavsBashedBack, new Rect(-15f, 55f, 266f, 132f), AVScaleType.Height);
         m_GUIChavsBashedControl.Children.Add(new GUITextureControl(HUDTextures.stChavsBashed, new Rect(50f, 51f, 142f, 30f), AVScaleType.Height));

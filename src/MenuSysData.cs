@@ -166,7 +166,7 @@ public class MenuSysData : MonoBehaviour
 	
 	protected Rect HUDScoreTextRect;
 	protected Rect HUDChavsBashedRect;
-	protected Rect HUDChavsBasedTextRect;
+	protected Rect HUDChavsBashedTextRect;
 	protected Rect HUDCoinsTextureRect;
 	protected float HUDDisplayedMultiplier = 0;
 	
